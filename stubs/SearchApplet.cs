@@ -76,7 +76,7 @@ namespace Welririx.Search
 
 		protected void OpenMessageBox(string text)
 		{
-			message.Text = HttpUtility.HtmlEncode(text);
+			message.Text = text;
 		}
 		#endregion
 
