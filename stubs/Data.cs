@@ -138,12 +138,13 @@ namespace Welririx.Core.Data
 				foreach (string table in commonID.Split('.'))
 				{
 					path = path == null ? table : path + "." + table;
+					if (schema.Contains(path))
+						continue;
 					SqliteCommand command = new SqliteCommand("SELECT count(*) FROM sqlite_master WHERE type = 'table' AND name = @table", connection);
 					command.Parameters.AddWithValue("@table", table);
 					if ((long)command.ExecuteScalar() == 0)
 						return Result.Failure;
-					if (!schema.Contains(path))
-						schema.Add(path);
+					schema.Add(path);
 				}
 			}
 			return Result.Success;
