@@ -141,14 +141,20 @@ namespace Welririx.CDR.Project
 
 						//	generates a new schema based on a filtered view of code violation groups
 						dsRes = sl.GenerateSchemaByCommonID( od, addressType + "TypeCodeViolationGroup." + addressType + "Type", ref schema);
-						if (!dsRes.IsSuccess) OpenMessageBox("Unable to Generate Schema.");
+						if (!dsRes.IsSuccess)
+						{
+							OpenMessageBox("Unable to Generate Schema.");
+							return dsRes;
+						}
 						dsRes = sl.AddToSchemaByCommonID( od, addressType + "TypeCodeViolationGroup.CodeViolationGroup", ref schema);
-						if (!dsRes.IsSuccess) OpenMessageBox("Unable to Generate Schema.");
+						if (!dsRes.IsSuccess)
+						{
+							OpenMessageBox("Unable to Generate Schema.");
+							return dsRes;
+						}
 
 						dsRes = ds.Init( schema, CurrentUser.GetProvider());
-						// This tests res, which is still Success at this point, not the dsRes
-						// returned by ds.Init.
-						if( res.IsSuccess )
+						if( dsRes.IsSuccess )
 						{
 							//	return unique groups (codes) that are actually mapped to an address type
 							DataSetPager paged = null;
@@ -178,6 +184,7 @@ namespace Welririx.CDR.Project
 						else 
 						{
 							OpenMessageBox("Unable to intialize the data source.");
+							return dsRes;
 						}
 					}
 				}
