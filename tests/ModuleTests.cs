@@ -27,7 +27,8 @@ namespace Welririx.CDR.Project.Tests
 			info.EnvironmentVariables["PORT"] = "18080";
 			info.EnvironmentVariables["FASTCGI_PORT"] = "19000";
 			start = Process.Start(info);
-			for (int i = 0; i < 300 && !File.Exists(db); i++)
+			// ./start makes the schema before it serves, so rows are written once it answers.
+			for (int i = 0; i < 300 && !Up(); i++)
 				Thread.Sleep(1000);
 			Process sqlite = Process.Start(new ProcessStartInfo("sqlite3", db) { UseShellExecute = false, RedirectStandardInput = true });
 			sqlite.StandardInput.Write(string.Format(
@@ -41,8 +42,6 @@ namespace Welririx.CDR.Project.Tests
 				DateTime.Today.ToString("yyyy-MM-dd"), DateTime.Today.AddDays(1).ToString("yyyy-MM-dd"), DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd")));
 			sqlite.StandardInput.Close();
 			sqlite.WaitForExit();
-			for (int i = 0; i < 300 && !Up(); i++)
-				Thread.Sleep(1000);
 		}
 
 		private static bool Up()
