@@ -141,12 +141,8 @@ namespace Welririx.CDR.Project
 
 						//	generates a new schema based on a filtered view of code violation groups
 						dsRes = sl.GenerateSchemaByCommonID( od, addressType + "TypeCodeViolationGroup." + addressType + "Type", ref schema);
-						if (!dsRes.IsSuccess)
-						{
-							OpenMessageBox("Unable to Generate Schema.");
-							return dsRes;
-						}
-						dsRes = sl.AddToSchemaByCommonID( od, addressType + "TypeCodeViolationGroup.CodeViolationGroup", ref schema);
+						if (dsRes.IsSuccess)
+							dsRes = sl.AddToSchemaByCommonID( od, addressType + "TypeCodeViolationGroup.CodeViolationGroup", ref schema);
 						if (!dsRes.IsSuccess)
 						{
 							OpenMessageBox("Unable to Generate Schema.");
