@@ -123,11 +123,11 @@ namespace Welririx.CDR.Project
 					// value of any other type would throw.
 					int addressTypeKey = (int)GetStateValue( "key" );
 
-					DBOperativeCollection names = new DBOperativeCollection();
+					DBOperativeCollection groupFilters = new DBOperativeCollection();
 					DBOperativeCollection cols = new DBOperativeCollection();
 	
 					//	create fileters for this specific address
-					names.Add( new IDOperativeByCommonID( od, addressType + "TypeCodeViolationGroup." + addressType + "Type." + addressType + "TypeKey", ComparisonOperator.Equal, addressTypeKey ) );
+					groupFilters.Add( new IDOperativeByCommonID( od, addressType + "TypeCodeViolationGroup." + addressType + "Type." + addressType + "TypeKey", ComparisonOperator.Equal, addressTypeKey ) );
 					// Selects only the group code column, which is why row[0] below is read as the
 					// code.
 					cols.Add( new IDOperativeByCommonID( od, addressType + "TypeCodeViolationGroup.CodeViolationGroup.Code" ) );
@@ -154,21 +154,21 @@ namespace Welririx.CDR.Project
 						{
 							//	return unique groups (codes) that are actually mapped to an address type
 							DataSetPager paged = null;
-							dsRes = ds.Select_AsSingleTable( cols, names, null, ref paged );
-							// The names collection is reused, now holding one equality per mapped
+							dsRes = ds.Select_AsSingleTable( cols, groupFilters, null, ref paged );
+							// The groupFilters collection is reused, now holding one equality per mapped
 							// group code.
-							names.Clear();
+							groupFilters.Clear();
 							//	if data is found only code violation groups are returned
 							if( dsRes.IsSuccess && !dsRes.IsNoDataFound )
 							{
 								foreach( DataRow row in paged.Tables[0].Rows )
 								{
 									string code = (string)row[0];
-									names.Add( new IDOperativeByCommonID( od, key + ".CodeViolationGroup.Code", ComparisonOperator.Equal, code ) );
+									groupFilters.Add( new IDOperativeByCommonID( od, key + ".CodeViolationGroup.Code", ComparisonOperator.Equal, code ) );
 								}
 								// The OR nest matches a violation whose group is any one of the
 								// mapped codes.
-								wheres.Add( new IDOpNestCollection( names, Concatinator.Or, Concatinator.And));
+								wheres.Add( new IDOpNestCollection( groupFilters, Concatinator.Or, Concatinator.And));
 
 							}
 							else
